@@ -449,6 +449,7 @@ namespace AlneLor
             this.chkAutoLogin.TabIndex = 8;
             this.chkAutoLogin.Text = "Auto-Login";
             this.chkAutoLogin.UseVisualStyleBackColor = true;
+            this.chkAutoLogin.KeyDown += new System.Windows.Forms.KeyEventHandler(this.chkAutoLogin_KeyDown);
             // 
             // linkLabel_createid
             // 

@@ -28,7 +28,7 @@ namespace AlneLor
         Dictionary<string, string> privates = new Dictionary<string, string>();
         Dictionary<string, frmPrivate> privatechat_arrays = new Dictionary<string, frmPrivate>(); //privatechatid, frmchat
         // App Settings
-        string loginserver = "https://login.sitechat.example/login/";
+        string loginserver = ConfigurationManager.AppSettings["loginserver"] ?? "https://login.sitechat.example/login/";
         // File to save Login Information
         string iofilepath = Environment.SystemDirectory + "\\";
         string iofilename = "alnelor_info.res";
@@ -63,6 +63,13 @@ namespace AlneLor
         public AlneLor()
         {
             InitializeComponent();
+        }
+
+        private void AlneLor_Load(object sender, EventArgs e)
+        {
+            ShowLogin();
+            Explorer.DocumentComplete += new DWebBrowserEvents2_DocumentCompleteEventHandler(Explorer_DocumentComplete);
+            SetUser();
         }
         
         //For use in 1.01, that does not require manual login
