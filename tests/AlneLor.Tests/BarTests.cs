@@ -1,0 +1,256 @@
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace AlneLor.Tests
+{
+    public class BarTests
+    {
+        // Job 1
+        [Fact]
+        public void OpeningTheBarShowsTheLoginPanel()
+        {
+            Bar.OnUiThread(delegate ()
+            {
+                using (Bar bar = new Bar("http://www.job1.example/"))
+                {
+                    Assert.True(bar.Find<Panel>("panel_login").Visible);
+                    Assert.False(bar.Find<Panel>("panel_mid").Visible);
+                    Assert.NotNull(bar.Find<PictureBox>("pictureBox1").Image);
+                    Assert.Equal("Username:", bar.Find<Label>("label_login_username").Text);
+                    Assert.Equal("Password:", bar.Find<Label>("lbl_login_password").Text);
+                    Assert.Equal("Auto-Login", bar.Find<CheckBox>("chkAutoLogin").Text);
+                    Assert.Equal("Login", bar.Find<Button>("btnLogin").Text);
+                    Assert.Equal("Create New AlneLor ID", bar.Find<LinkLabel>("linkLabel_createid").Text);
+                }
+            });
+        }
+
+        // Job 2
+        [Fact]
+        public void LoggingInShowsTheChatPanels()
+        {
+            Bar.OnUiThread(delegate ()
+            {
+                string name = Bar.NewUser();
+                using (Bar bar = new Bar("http://www.job2.example/"))
+                {
+                    bar.Login(name);
+                    Assert.False(bar.Find<Panel>("panel_login").Visible);
+                    Assert.True(bar.Find<Panel>("panel_mid").Visible);
+                }
+            });
+        }
+
+        // Job 3
+        [Fact]
+        public void AutoLoginTickedLogsTheNextBarInAndUntickedWaits()
+        {
+            Bar.OnUiThread(delegate ()
+            {
+                string name = Bar.NewUser();
+                using (Bar bar = new Bar("http://www.job3.example/"))
+                {
+                    bar.Login(name, true);
+                }
+                using (Bar bar = new Bar("http://www.job3.example/", true))
+                {
+                    Bar.Until(() => bar.Find<Label>("lblIOUser").Text == "User: " + name);
+                    Assert.True(bar.Find<Panel>("panel_mid").Visible);
+                    Assert.True(bar.Find<CheckBox>("chkAutoLogin").Checked);
+                }
+                using (Bar bar = new Bar("http://www.job3.example/"))
+                {
+                    bar.Login(name, false);
+                    Assert.True(System.IO.File.Exists(System.Environment.SystemDirectory + "\\alnelor_info.res"));
+                }
+                using (Bar bar = new Bar("http://www.job3.example/", true))
+                {
+                    Bar.Pump(3);
+                    Assert.True(bar.Find<Panel>("panel_login").Visible);
+                    Assert.Equal("", bar.Find<TextBox>("text_login_username").Text);
+                }
+            });
+        }
+
+        // Job 4
+        [Fact]
+        public void TheBarFollowsTheBrowsedSite()
+        {
+            Bar.OnUiThread(delegate ()
+            {
+                string name = Bar.NewUser();
+                using (Bar bar = new Bar("http://www.job4.example/a"))
+                {
+                    bar.Login(name);
+                    Assert.Equal("AlneLor At: www.job4.example", bar.Find<Label>("lCalcAt").Text);
+                    Bar.Until(() => bar.Shown("listChat") != null && bar.Shown("listUsers") != null);
+                    ListBox first = bar.Shown("listChat");
+
+                    bar.Navigate("http://www.job4.example.org/");
+                    Assert.Equal("AlneLor At: www.job4.example.org", bar.Find<Label>("lCalcAt").Text);
+                    Assert.Equal("Group Chat: www.job4.example.org", bar.Find<Label>("lblGroupChatTop").Text);
+                    Assert.Equal("Users at:www.job4.example.org", bar.Find<Label>("lblUsers").Text);
+                    Bar.Until(() => bar.Shown("listChat") != null && bar.Shown("listChat") != first);
+
+                    bar.Navigate("http://www.job4.example/b");
+                    Assert.Equal("AlneLor At: www.job4.example", bar.Find<Label>("lCalcAt").Text);
+                    Assert.Same(first, bar.Shown("listChat"));
+                }
+            });
+        }
+
+        // Job 5
+        [Fact]
+        public void AGroupMessageShowsOnceInEveryBarOnTheSite()
+        {
+            Bar.OnUiThread(delegate ()
+            {
+                string sender = Bar.NewUser();
+                string other = Bar.NewUser();
+                using (Bar a = new Bar("http://www.job5.example/"))
+                using (Bar b = new Bar("http://www.job5.example/page"))
+                {
+                    a.Login(sender);
+                    b.Login(other);
+                    Bar.Until(() => a.Shown("listChat") != null && b.Shown("listChat") != null);
+                    Bar.Pump(1);
+                    a.Find<TextBox>("textSend").Text = "hello five";
+                    a.Find<Button>("btnSend").PerformClick();
+                    string line = sender + " said: \"hello five\"";
+                    Bar.Until(() => a.Shown("listChat").Items.Contains(line) && b.Shown("listChat").Items.Contains(line));
+                    Bar.Pump(6);
+                    Assert.Single(a.Shown("listChat").Items);
+                    Assert.Single(b.Shown("listChat").Items);
+                    Assert.Equal("", a.Find<TextBox>("textSend").Text);
+                }
+            });
+        }
+
+        // Job 6
+        [Fact]
+        public void TheUsersTabListsTheUsersOnTheSite()
+        {
+            Bar.OnUiThread(delegate ()
+            {
+                string name = Bar.NewUser();
+                string other = Bar.NewUser();
+                Bar.LoggedIn(other, "www.job6.example");
+                Bar.LoggedIn(Bar.NewUser(), "www.elsewhere.example");
+                using (Bar bar = new Bar("http://www.job6.example/"))
+                {
+                    bar.Login(name);
+                    Bar.Until(() => bar.Shown("listUsers") != null && bar.Shown("listUsers").Items.Count == 2);
+                    Assert.Contains(name, bar.Shown("listUsers").Items.Cast<string>());
+                    Assert.Contains(other, bar.Shown("listUsers").Items.Cast<string>());
+                }
+            });
+        }
+
+        // Job 7: the context menu of the users list asks the other user for a private chat
+        [Fact]
+        public void AskingAUserForAPrivateChatOpensThePrivateWindow()
+        {
+            Bar.OnUiThread(delegate ()
+            {
+                string name = Bar.NewUser();
+                clsUser other = Bar.LoggedIn(Bar.NewUser(), "www.job7.example");
+                using (Bar bar = new Bar("http://www.job7.example/"))
+                {
+                    frmPrivate window = OpenPrivateChat(bar, name, other.username);
+                    Assert.StartsWith("@", window.prvchatid);
+                    string request = other.get_chat_request();
+                    Assert.Contains("<username>" + name + "</username><prvchatid>" + window.prvchatid + "</prvchatid>", request);
+                    window.Close();
+                }
+            });
+        }
+
+        // Job 9
+        [Fact]
+        public void PrivateMessagesGoToThePrivateWindowAndNotTheGroupList()
+        {
+            Bar.OnUiThread(delegate ()
+            {
+                string name = Bar.NewUser();
+                clsUser other = Bar.LoggedIn(Bar.NewUser(), "www.job9.example");
+                using (Bar bar = new Bar("http://www.job9.example/"))
+                {
+                    frmPrivate window = OpenPrivateChat(bar, name, other.username);
+                    clsChatSession chat = new clsChatSession();
+                    chat.chatserver = "http://localhost/chat/";
+                    Assert.True(chat.login(other.userid, other.sessionid));
+                    chat.url_list.Add(window.prvchatid, "");
+
+                    window.Controls.Find("textPrivateSend", true)[0].Text = "just for you";
+                    ((Button)window.Controls.Find("btnPrivateSend", true)[0]).PerformClick();
+                    Assert.Contains("<username>" + name + "</username><message>just for you</message>", chat.getMessages(other.userid, other.sessionid, "EN", "3"));
+
+                    chat.sendMessage(other.userid, other.username, other.sessionid, window.prvchatid, "EN", "and back");
+                    Bar.Until(() => window.list_privatechat.Items.Contains(other.username + " said: \"and back\""));
+                    Assert.Empty(bar.Shown("listChat").Items);
+                    window.Close();
+                }
+            });
+        }
+
+        static frmPrivate OpenPrivateChat(Bar bar, string name, string other)
+        {
+            bar.Login(name);
+            Bar.Until(() => bar.Shown("listUsers") != null && bar.Shown("listUsers").Items.Contains(other));
+            TabControl tabs = bar.Find<TabControl>("tabLeftPanel");
+            tabs.SelectedTab = tabs.TabPages["pagUsers"];
+            ListBox users = bar.Shown("listUsers");
+            users.SelectedItem = other;
+            users.ContextMenuStrip.Items[0].PerformClick();
+            Bar.Until(() => Application.OpenForms.OfType<frmPrivate>().Any(f => f.Visible));
+            return Application.OpenForms.OfType<frmPrivate>().First(f => f.Visible);
+        }
+
+        // Job 10
+        [Fact]
+        public void SigningOutShowsTheLoginPanelAndTheKnownIssueOnTheNextLogin()
+        {
+            Bar.OnUiThread(delegate ()
+            {
+                string name = Bar.NewUser();
+                using (Bar bar = new Bar("http://www.job10.example/"))
+                {
+                    bar.Login(name);
+                    Bar.Click(bar.Find<LinkLabel>("linkLabel_options_signout"));
+                    Bar.Until(() => bar.Find<Panel>("panel_login").Visible);
+                    bar.Find<Button>("btnLogin").PerformClick();
+                    Assert.StartsWith("Version 1.01 known issue.", bar.Find<Label>("lblLoginError").Text);
+                    Assert.True(bar.Find<Panel>("panel_login").Visible);
+                }
+            });
+        }
+
+        // Job 11
+        [Fact]
+        public void TheProfileLinksTakeTheBrowserToTheProfilePages()
+        {
+            Bar.OnUiThread(delegate ()
+            {
+                string name = Bar.NewUser();
+                clsUser same = Bar.LoggedIn(name, "www.job11.example");
+                using (Bar bar = new Bar("http://www.job11.example/"))
+                {
+                    Bar.Click(bar.Find<LinkLabel>("linkLabel_createid"));
+                    Assert.EndsWith("/profile/pr_create.php", bar.Browser.LocationURL);
+                    bar.Login(name);
+                    Bar.Click(bar.Find<LinkLabel>("linkLabel_options_edit"));
+                    Assert.Contains("/profile/pr_edit.php?userid=" + same.userid + "&sessionid=", bar.Browser.LocationURL);
+                    Bar.Click(bar.Find<LinkLabel>("linkLabel_options_find"));
+                    Assert.Contains("/profile/pr_find.php?userid=" + same.userid + "&sessionid=", bar.Browser.LocationURL);
+                    clsUser session = new clsUser();
+                    session.loginserver = Bar.LoginServer;
+                    session.logged_in = true;
+                    session.userid = same.userid;
+                    session.sessionid = bar.Browser.LocationURL.Substring(bar.Browser.LocationURL.IndexOf("&sessionid=") + 11);
+                    Assert.StartsWith("T~", session.getUsers(""));
+                }
+            });
+        }
+    }
+}
