@@ -369,6 +369,7 @@ namespace AlneLor
             temp_listbox.Name = "listChat";
             temp_listbox.Size = new System.Drawing.Size(196, 121);
             temp_listbox.TabIndex = 2;
+            temp_listbox.DoubleClick += new System.EventHandler(this.listChat_DoubleClick);
 
             // Add temp_listbox to the controls.
             if (!msg_arrays.ContainsKey(sitecode))

@@ -49,11 +49,7 @@ namespace Server
                 while (true)
                 {
                     HttpListenerContext context = listener.GetContext();
-                    string reply;
-                    lock (accounts)
-                    {
-                        reply = Answer(context.Request.Url.AbsolutePath, context.Request.QueryString);
-                    }
+                    string reply = Answer(context.Request.Url.AbsolutePath, context.Request.QueryString);
                     byte[] body = Encoding.UTF8.GetBytes(reply);
                     context.Response.StatusCode = reply == null ? 404 : 200;
                     context.Response.ContentType = "text/plain; charset=utf-8";

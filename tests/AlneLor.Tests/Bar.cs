@@ -67,11 +67,17 @@ namespace AlneLor.Tests
             Pump(0.5);
         }
 
+        // A name that no account has yet
+        public static string NewName()
+        {
+            return "user" + Interlocked.Increment(ref users) + DateTime.Now.Ticks % 10000;
+        }
+
         // A new account on the stand-in server; its name, with the password "pw" + name
         public static string NewUser()
         {
             clsUser user = new clsUser();
-            user.username = "user" + Interlocked.Increment(ref users) + DateTime.Now.Ticks % 10000;
+            user.username = NewName();
             user.password = "pw" + user.username;
             user.loginserver = LoginServer;
             user.lang = "EN";
@@ -130,10 +136,16 @@ namespace AlneLor.Tests
             Until(() => Find<Label>("lblIOUser").Text == "User: " + username);
         }
 
+        // Raises a control's event as a click of the user's does
+        public static void Raise(Control control, string on_event, EventArgs e)
+        {
+            control.GetType().GetMethod(on_event, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(control, new object[] { e });
+        }
+
         public static void Click(LinkLabel link)
         {
-            typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+            Raise(link, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(link.Links[0]));
         }
 
         // Pumps the message loop until the condition holds, for 30 seconds at most

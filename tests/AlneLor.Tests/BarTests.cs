@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -157,7 +158,13 @@ namespace AlneLor.Tests
                 clsUser other = Bar.LoggedIn(Bar.NewUser(), "www.job7.example");
                 using (Bar bar = new Bar("http://www.job7.example/"))
                 {
-                    frmPrivate window = OpenPrivateChat(bar, name, other.username);
+                    bar.Login(name);
+                    Bar.Until(() => bar.Shown("listUsers") != null && bar.Shown("listUsers").Items.Contains(other.username));
+                    ListBox users = bar.Shown("listUsers");
+                    users.SelectedItem = other.username;
+                    users.ContextMenuStrip.Items[0].PerformClick();
+                    Bar.Until(() => Application.OpenForms.OfType<frmPrivate>().Any(f => f.Visible));
+                    frmPrivate window = Application.OpenForms.OfType<frmPrivate>().First(f => f.Visible);
                     Assert.StartsWith("@", window.prvchatid);
                     string request = other.get_chat_request();
                     Assert.Contains("<username>" + name + "</username><prvchatid>" + window.prvchatid + "</prvchatid>", request);
@@ -166,7 +173,7 @@ namespace AlneLor.Tests
             });
         }
 
-        // Job 9
+        // Job 9, from a double-click on the other user's group message
         [Fact]
         public void PrivateMessagesGoToThePrivateWindowAndNotTheGroupList()
         {
@@ -174,12 +181,20 @@ namespace AlneLor.Tests
             {
                 string name = Bar.NewUser();
                 clsUser other = Bar.LoggedIn(Bar.NewUser(), "www.job9.example");
+                clsChatSession chat = new clsChatSession();
+                chat.chatserver = "http://localhost/chat/";
+                Assert.True(chat.login(other.userid, other.sessionid));
                 using (Bar bar = new Bar("http://www.job9.example/"))
                 {
-                    frmPrivate window = OpenPrivateChat(bar, name, other.username);
-                    clsChatSession chat = new clsChatSession();
-                    chat.chatserver = "http://localhost/chat/";
-                    Assert.True(chat.login(other.userid, other.sessionid));
+                    bar.Login(name);
+                    chat.sendMessage(other.userid, other.username, other.sessionid, "www.job9.example", "EN", "hello all");
+                    string line = other.username + " said: \"hello all\"";
+                    Bar.Until(() => bar.Shown("listChat") != null && bar.Shown("listChat").Items.Contains(line));
+                    ListBox group = bar.Shown("listChat");
+                    group.SelectedItem = line;
+                    Bar.Raise(group, "OnDoubleClick", EventArgs.Empty);
+                    Bar.Until(() => Application.OpenForms.OfType<frmPrivate>().Any(f => f.Visible));
+                    frmPrivate window = Application.OpenForms.OfType<frmPrivate>().First(f => f.Visible);
                     chat.url_list.Add(window.prvchatid, "");
 
                     window.Controls.Find("textPrivateSend", true)[0].Text = "just for you";
@@ -188,23 +203,10 @@ namespace AlneLor.Tests
 
                     chat.sendMessage(other.userid, other.username, other.sessionid, window.prvchatid, "EN", "and back");
                     Bar.Until(() => window.list_privatechat.Items.Contains(other.username + " said: \"and back\""));
-                    Assert.Empty(bar.Shown("listChat").Items);
+                    Assert.Single(group.Items);
                     window.Close();
                 }
             });
-        }
-
-        static frmPrivate OpenPrivateChat(Bar bar, string name, string other)
-        {
-            bar.Login(name);
-            Bar.Until(() => bar.Shown("listUsers") != null && bar.Shown("listUsers").Items.Contains(other));
-            TabControl tabs = bar.Find<TabControl>("tabLeftPanel");
-            tabs.SelectedTab = tabs.TabPages["pagUsers"];
-            ListBox users = bar.Shown("listUsers");
-            users.SelectedItem = other;
-            users.ContextMenuStrip.Items[0].PerformClick();
-            Bar.Until(() => Application.OpenForms.OfType<frmPrivate>().Any(f => f.Visible));
-            return Application.OpenForms.OfType<frmPrivate>().First(f => f.Visible);
         }
 
         // Job 10

@@ -20,8 +20,7 @@ namespace AlneLor.Tests
         [Fact]
         public void CreateLoginAndLogout()
         {
-            clsUser user = NewClsUser("created" + System.DateTime.Now.Ticks);
-            Bar.OnUiThread(delegate () { });
+            clsUser user = NewClsUser(Bar.NewName());
             Assert.StartsWith("T~", user.createUser());
             Assert.StartsWith("T~", user.Login());
             Assert.NotEqual("", user.userid);
