@@ -12,7 +12,6 @@ namespace Host
         [STAThread]
         static void Main(string[] args)
         {
-            Application.EnableVisualStyles();
             WebBrowserClass browser = new WebBrowserClass();
             Form window = new Form();
             window.Text = "AlneLor host";

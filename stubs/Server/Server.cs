@@ -68,7 +68,7 @@ namespace Server
             switch (script)
             {
                 case "lg_create.php":
-                    if (string.IsNullOrEmpty(q["username"]) || accounts.ContainsKey(q["username"]))
+                    if (accounts.ContainsKey(q["username"] ?? ""))
                     {
                         return "0:Username not available";
                     }
