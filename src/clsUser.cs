@@ -56,12 +56,12 @@ public class clsUser
         if(System.IO.File.Exists(filepath + filename))
         {
             System.IO.TextReader tr = new System.IO.StreamReader(filepath + filename);
-            
-            // Read file and convert from 64basde string to bytes, to ascii
-            byte[] temp = Convert.FromBase64String(tr.ReadToEnd().Trim());
-            string filecontents = System.Text.Encoding.UTF8.GetString(temp);
-            
+            string filecontents = tr.ReadToEnd();
             tr.Close();
+
+            // Read file and convert from 64basde string to bytes, to ascii
+            byte[] temp = Convert.FromBase64String(filecontents.Trim());
+            filecontents = System.Text.Encoding.UTF8.GetString(temp);
 
             string returnvalue = "T~" + filecontents;
             return returnvalue;
@@ -148,7 +148,7 @@ public class clsUser
 
         // try to connect and retreive sessionid
         string data = "";
-        string returnvalue = "";
+        string returnvalue = "F~Socket connection error";
 
         try
         {
@@ -162,6 +162,8 @@ public class clsUser
 
             // read the result
             data = sr.ReadToEnd();
+
+            response.Close();
 
             // handle results
             string[] segs = data.Split(':');
@@ -222,6 +224,8 @@ public class clsUser
             // read the result
             data = sr.ReadToEnd();
 
+            response.Close();
+
             // handle results
             string[] segs = data.Split(':');
             if (segs[0] == "0")
@@ -281,6 +285,8 @@ public class clsUser
             // read the result
             data = sr.ReadToEnd();
 
+            response.Close();
+
             // handle results
             if (data.Substring(0,1) == "1")
             {
@@ -305,10 +311,11 @@ public class clsUser
 	{
         // build url to login server
         string hosturl = verify_script + "?username=" + UrlValue(username);
+        hosturl = hosturl + "&password=" + UrlValue(password);
 
         // try to connect and retreive sessionid
         string data = "";
-        string returnvalue = "";
+        string returnvalue = "F~Socket connection error";
 
         try
         {
@@ -322,6 +329,8 @@ public class clsUser
 
             // read the result
             data = sr.ReadToEnd();
+
+            response.Close();
 
             // handle results
             string[] segs = data.Split(':');
@@ -376,6 +385,8 @@ public class clsUser
                 // read the result
                 data = sr.ReadToEnd();
 
+                response.Close();
+
                 // handle results
                 string[] segs = data.Split(':');
                 if (segs[0] == "0")
@@ -428,6 +439,8 @@ public class clsUser
                 // read the result
                 data = sr.ReadToEnd();
 
+                response.Close();
+
                 // handle results
                 string[] segs = data.Split(':');
                 if (segs[0] == "0")
@@ -478,6 +491,8 @@ public class clsUser
 
                 // read the result
                 data = sr.ReadToEnd();
+
+                response.Close();
 
                 // handle results
                 string[] segs = data.Split(':');
@@ -531,6 +546,8 @@ public class clsUser
                 // read the result
                 data = sr.ReadToEnd();
 
+                response.Close();
+
                 // handle results
                 string[] segs = data.Split(':');
                 if (segs[0] == "0")
@@ -578,6 +595,8 @@ public class clsUser
 
                 // read the result
                 data = sr.ReadToEnd();
+
+                response.Close();
             }
             catch (Exception)
             {

@@ -79,7 +79,8 @@ namespace Server
                     accounts[account.username] = account;
                     return "1:User created";
                 case "lg_verify.php":
-                    return accounts.ContainsKey(q["username"] ?? "") ? "1:User exists" : "0:No such user";
+                    return accounts.TryGetValue(q["username"] ?? "", out account) && account.password == q["password"]
+                        ? "1:User verified" : "0:Wrong username or password";
                 case "lg_login.php":
                     if (!accounts.TryGetValue(q["username"] ?? "", out account) || account.password != q["password"])
                     {

@@ -29,11 +29,12 @@ namespace AlneLor.Tests
         }
 
         [Fact]
-        public void VerifyUserTellsRegisteredNames()
+        public void VerifyUserChecksTheNameAndThePassword()
         {
             string name = Bar.NewUser();
-            Assert.StartsWith("T~", clsUser.verifyUser(Bar.LoginServer + "lg_verify.php", name, ""));
-            Assert.StartsWith("F~", clsUser.verifyUser(Bar.LoginServer + "lg_verify.php", name + "x", ""));
+            Assert.StartsWith("T~", clsUser.verifyUser(Bar.LoginServer + "lg_verify.php", name, "pw" + name));
+            Assert.StartsWith("F~", clsUser.verifyUser(Bar.LoginServer + "lg_verify.php", name, "wrong"));
+            Assert.StartsWith("F~", clsUser.verifyUser(Bar.LoginServer + "lg_verify.php", name + "x", "pw" + name));
         }
 
         [Fact]
