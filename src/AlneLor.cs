@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.InteropServices;
@@ -22,10 +23,11 @@ namespace AlneLor
         int not_logged_in = 0; //used to counter server failures
         Dictionary<string, string> urls = new Dictionary<string, string>();
         string active_url = "";
-        Dictionary<string, clsChatSession> chatsessions = new Dictionary<string, clsChatSession>();
+        // chatsessions, user_arrays and privates are shared with the background workers
+        IDictionary<string, clsChatSession> chatsessions = new ConcurrentDictionary<string, clsChatSession>();
         Dictionary<string, ListBox> msg_arrays = new Dictionary<string, ListBox>();
-        Dictionary<string, ListBox> user_arrays = new Dictionary<string, ListBox>();
-        Dictionary<string, string> privates = new Dictionary<string, string>();
+        IDictionary<string, ListBox> user_arrays = new ConcurrentDictionary<string, ListBox>();
+        IDictionary<string, string> privates = new ConcurrentDictionary<string, string>();
         Dictionary<string, frmPrivate> privatechat_arrays = new Dictionary<string, frmPrivate>(); //privatechatid, frmchat
         // App Settings
         string loginserver = ConfigurationManager.AppSettings["loginserver"] ?? "https://login.sitechat.example/login/";
@@ -491,7 +493,7 @@ namespace AlneLor
         private void loginbw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             string chatrequest_response = (string)e.Result;
-            if (chatrequest_response != "")
+            if (privatechat_arrays.ContainsKey(chatrequest_response))
             {
                 privatechat_arrays[chatrequest_response].Show();
             }
@@ -579,19 +581,23 @@ namespace AlneLor
                     x.LoadXml(users_results.Substring(2));
                     XmlNodeList xnl = x.GetElementsByTagName("user");
 
-                    //Clearing lists
-                    foreach (KeyValuePair<string, ListBox> dup in user_arrays)
+                    // the lists are changed on the UI thread
+                    this.Invoke((MethodInvoker)delegate
                     {
-                        user_arrays[dup.Key].Items.Clear();
-                    }
-                    //Adding users
-                    for (int i = 0; i < xnl.Count; i++)
-                    {
-                        string username = xnl[i].SelectSingleNode("username").InnerText;
-                        string parsed_url = xnl[i].SelectSingleNode("website").InnerText;
-                        string active_user = xnl[i].SelectSingleNode("active").InnerText;
-                        user_arrays[parsed_url].Items.Add(username);
-                    }
+                        //Clearing lists
+                        foreach (KeyValuePair<string, ListBox> dup in user_arrays)
+                        {
+                            user_arrays[dup.Key].Items.Clear();
+                        }
+                        //Adding users
+                        for (int i = 0; i < xnl.Count; i++)
+                        {
+                            string username = xnl[i].SelectSingleNode("username").InnerText;
+                            string parsed_url = xnl[i].SelectSingleNode("website").InnerText;
+                            string active_user = xnl[i].SelectSingleNode("active").InnerText;
+                            user_arrays[parsed_url].Items.Add(username);
+                        }
+                    });
                 }
                 else if (users_results.Substring(0, 1) == "F")
                 {
@@ -599,7 +605,7 @@ namespace AlneLor
                     if (not_logged_in > 3)
                     {
                         System.Windows.Forms.MessageBox.Show("Clearing User from GetUsers " + users_results);
-                        ClearUser();
+                        this.Invoke(new MethodInvoker(ClearUser));
                         not_logged_in = 0;
                     }
                     else
@@ -651,7 +657,7 @@ namespace AlneLor
                     if (not_logged_in > 3)
                     {
                         System.Windows.Forms.MessageBox.Show("Clearing User from Get Chat Requests " + get_chat_request_results);
-                        ClearUser();
+                        this.Invoke(new MethodInvoker(ClearUser));
                         not_logged_in = 0;
                     }
                     else
@@ -839,7 +845,10 @@ namespace AlneLor
         private void prv_login2bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             string prvchatid = (string)e.Result;
-            privatechat_arrays[prvchatid].Show();
+            if (privatechat_arrays.ContainsKey(prvchatid))
+            {
+                privatechat_arrays[prvchatid].Show();
+            }
         }
         private void LoginToPrivateChat(string prvchatid)
         {
@@ -876,14 +885,19 @@ namespace AlneLor
                     }
 
                     // Do we need to get a new chat server - anyway the chat server has been set above.
+                    // The window opens only once its chat server is logged in; it is made on the UI thread.
+                    if (privates.ContainsKey(prvchatid) && chatsessions.ContainsKey(privates[prvchatid]))
+                    {
+                        this.Invoke((MethodInvoker)delegate
+                        {
+                            frmPrivate temp_frm = new frmPrivate();
+                            temp_frm.prvchatid = prvchatid;
+                            temp_frm.chatsession = chatsessions[privates[prvchatid]];
+                            temp_frm.user = user;
 
-                    frmPrivate temp_frm = new frmPrivate();
-                    temp_frm.prvchatid = prvchatid;
-                    temp_frm.chatsession = chatsessions[privates[prvchatid]];
-                    temp_frm.user = user;
-
-                    privatechat_arrays[prvchatid] = temp_frm;
-
+                            privatechat_arrays[prvchatid] = temp_frm;
+                        });
+                    }
                 }
             }
             else
@@ -1084,8 +1098,16 @@ namespace AlneLor
         private void ClearUser()
         {
             user.logged_in = false;
+            // the next login starts again at the browsed site, with new lists and chat sessions
+            active_url = "";
             urls.Clear();
+            foreach (KeyValuePair<string, ListBox> dup in msg_arrays)
+            {
+                dup.Value.Dispose();
+            }
             msg_arrays.Clear();
+            messages.Clear();
+            chatsessions.Clear();
             privates.Clear();
             privatechat_arrays.Clear();
             ShowLogin();

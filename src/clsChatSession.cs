@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.Net;
 using System.IO;
 
@@ -11,7 +12,8 @@ namespace AlneLor
 
         public bool logged_in;
 
-        public Dictionary<string, string> url_list = new Dictionary<string, string>();
+        // shared with the bar's background workers
+        public IDictionary<string, string> url_list = new ConcurrentDictionary<string, string>();
 
         public clsChatSession()
         {

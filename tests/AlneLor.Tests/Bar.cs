@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using SHDocVw;
@@ -101,6 +102,15 @@ namespace AlneLor.Tests
             return user;
         }
 
+        // The user's session on the stand-in chat server, as the bar makes it
+        public static clsChatSession Chat(clsUser user)
+        {
+            clsChatSession chat = new clsChatSession();
+            chat.chatserver = "http://localhost/chat/";
+            Assert.True(chat.login(user.userid, user.sessionid));
+            return chat;
+        }
+
         public T Find<T>(string name) where T : Control
         {
             return (T)Band.Controls.Find(name, true)[0];
@@ -141,6 +151,18 @@ namespace AlneLor.Tests
         {
             control.GetType().GetMethod(on_event, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .Invoke(control, new object[] { e });
+        }
+
+        // Waits for the message box that the bar shows on a worker thread, clicks its button and returns its text
+        public static string Answer(string button)
+        {
+            Form box = null;
+            Until(() => (box = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null);
+            string text = (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box);
+            Button choice = box.Controls.OfType<Button>().First(b => b.Text == button);
+            box.Invoke(new MethodInvoker(choice.PerformClick));
+            Until(() => !Application.OpenForms.OfType<Form>().Contains(box));
+            return text;
         }
 
         public static void Click(LinkLabel link)

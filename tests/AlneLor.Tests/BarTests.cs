@@ -128,7 +128,7 @@ namespace AlneLor.Tests
             });
         }
 
-        // Job 6
+        // Job 6, with the framework's own check of controls used off their thread on, as under a debugger
         [Fact]
         public void TheUsersTabListsTheUsersOnTheSite()
         {
@@ -138,12 +138,20 @@ namespace AlneLor.Tests
                 string other = Bar.NewUser();
                 Bar.LoggedIn(other, "www.job6.example");
                 Bar.LoggedIn(Bar.NewUser(), "www.elsewhere.example");
-                using (Bar bar = new Bar("http://www.job6.example/"))
+                Control.CheckForIllegalCrossThreadCalls = true;
+                try
                 {
-                    bar.Login(name);
-                    Bar.Until(() => bar.Shown("listUsers") != null && bar.Shown("listUsers").Items.Count == 2);
-                    Assert.Contains(name, bar.Shown("listUsers").Items.Cast<string>());
-                    Assert.Contains(other, bar.Shown("listUsers").Items.Cast<string>());
+                    using (Bar bar = new Bar("http://www.job6.example/"))
+                    {
+                        bar.Login(name);
+                        Bar.Until(() => bar.Shown("listUsers") != null && bar.Shown("listUsers").Items.Count == 2);
+                        Assert.Contains(name, bar.Shown("listUsers").Items.Cast<string>());
+                        Assert.Contains(other, bar.Shown("listUsers").Items.Cast<string>());
+                    }
+                }
+                finally
+                {
+                    Control.CheckForIllegalCrossThreadCalls = false;
                 }
             });
         }
@@ -173,6 +181,33 @@ namespace AlneLor.Tests
             });
         }
 
+        // Job 8: No sends the denial; Yes sends the acceptance and opens the private window
+        [Fact]
+        public void AnsweringChatRequestsSendsTheAnswersAndYesOpensThePrivateWindow()
+        {
+            Bar.OnUiThread(delegate ()
+            {
+                string name = Bar.NewUser();
+                clsUser other = Bar.LoggedIn(Bar.NewUser(), "www.job8.example");
+                clsChatSession chat = Bar.Chat(other);
+                using (Bar bar = new Bar("http://www.job8.example/"))
+                {
+                    bar.Login(name);
+                    string denied = other.send_chat_request(name).Substring(2);
+                    string accepted = other.send_chat_request(name).Substring(2);
+                    Assert.Equal("You have a chat request from " + other.username + ". Do you accept?", Bar.Answer("No"));
+                    Bar.Answer("Yes");
+                    Bar.Until(() => Application.OpenForms.OfType<frmPrivate>().Any(f => f.Visible && f.prvchatid == accepted));
+                    chat.url_list.Add(denied, "");
+                    chat.url_list.Add(accepted, "");
+                    string sent = chat.getMessages(other.userid, other.sessionid, "EN", "3");
+                    Assert.Contains("<site>" + denied + "</site><username>" + name + "</username><message>Private Chat Request Denied</message>", sent);
+                    Assert.Contains("<site>" + accepted + "</site><username>" + name + "</username><message>Private Chat Request Accepted</message>", sent);
+                    Application.OpenForms.OfType<frmPrivate>().First(f => f.prvchatid == accepted).Close();
+                }
+            });
+        }
+
         // Job 9, from a double-click on the other user's group message
         [Fact]
         public void PrivateMessagesGoToThePrivateWindowAndNotTheGroupList()
@@ -181,9 +216,7 @@ namespace AlneLor.Tests
             {
                 string name = Bar.NewUser();
                 clsUser other = Bar.LoggedIn(Bar.NewUser(), "www.job9.example");
-                clsChatSession chat = new clsChatSession();
-                chat.chatserver = "http://localhost/chat/";
-                Assert.True(chat.login(other.userid, other.sessionid));
+                clsChatSession chat = Bar.Chat(other);
                 using (Bar bar = new Bar("http://www.job9.example/"))
                 {
                     bar.Login(name);
@@ -224,6 +257,39 @@ namespace AlneLor.Tests
                     bar.Find<Button>("btnLogin").PerformClick();
                     Assert.StartsWith("Version 1.01 known issue.", bar.Find<Label>("lblLoginError").Text);
                     Assert.True(bar.Find<Panel>("panel_login").Visible);
+                }
+            });
+        }
+
+        // Job 12: once the session is gone, the failing polls clear the user; logging in again chats again
+        [Fact]
+        public void ServerFailuresClearTheUserAndTheNextLoginChatsAgain()
+        {
+            Bar.OnUiThread(delegate ()
+            {
+                string name = Bar.NewUser();
+                clsUser other = Bar.LoggedIn(Bar.NewUser(), "www.job12.example");
+                clsChatSession chat = Bar.Chat(other);
+                using (Bar bar = new Bar("http://www.job12.example/"))
+                {
+                    bar.Login(name);
+                    Bar.Until(() => bar.Shown("listChat") != null);
+                    Bar.Click(bar.Find<LinkLabel>("linkLabel_options_edit"));
+                    string[] query = bar.Browser.LocationURL.Split('?', '&', '=');
+                    clsUser session = new clsUser();
+                    session.loginserver = Bar.LoginServer;
+                    session.userid = query[2];
+                    session.sessionid = query[4];
+                    bar.Navigate("http://www.job12.example/");
+                    Assert.StartsWith("T~", session.Logout());
+
+                    Assert.StartsWith("Clearing User from ", Bar.Answer("OK"));
+                    Bar.Until(() => bar.Find<Panel>("panel_login").Visible);
+
+                    bar.Find<Button>("btnLogin").PerformClick();
+                    Bar.Until(() => bar.Find<Panel>("panel_mid").Visible);
+                    chat.sendMessage(other.userid, other.username, other.sessionid, "www.job12.example", "EN", "welcome back");
+                    Bar.Until(() => bar.Shown("listChat") != null && bar.Shown("listChat").Items.Contains(other.username + " said: \"welcome back\""));
                 }
             });
         }
