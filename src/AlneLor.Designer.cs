@@ -24,7 +24,7 @@ namespace AlneLor
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.lCalcAt = new System.Windows.Forms.Label();
+            this.lblAlneLorAt = new System.Windows.Forms.Label();
             this.chatservers_timer = new System.Windows.Forms.Timer(this.components);
             this.cms_chat = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.chatToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -87,15 +87,15 @@ namespace AlneLor
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
             this.SuspendLayout();
             // 
-            // lCalcAt
+            // lblAlneLorAt
             // 
-            this.lCalcAt.AutoSize = true;
-            this.lCalcAt.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lCalcAt.Location = new System.Drawing.Point(5, 3);
-            this.lCalcAt.Name = "lCalcAt";
-            this.lCalcAt.Size = new System.Drawing.Size(60, 13);
-            this.lCalcAt.TabIndex = 0;
-            this.lCalcAt.Text = "AlneLor at:";
+            this.lblAlneLorAt.AutoSize = true;
+            this.lblAlneLorAt.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblAlneLorAt.Location = new System.Drawing.Point(5, 3);
+            this.lblAlneLorAt.Name = "lblAlneLorAt";
+            this.lblAlneLorAt.Size = new System.Drawing.Size(60, 13);
+            this.lblAlneLorAt.TabIndex = 0;
+            this.lblAlneLorAt.Text = "AlneLor at:";
             // 
             // chatservers_timer
             // 
@@ -137,7 +137,7 @@ namespace AlneLor
             // panel_topleft
             // 
             this.panel_topleft.Controls.Add(this.lblStatus);
-            this.panel_topleft.Controls.Add(this.lCalcAt);
+            this.panel_topleft.Controls.Add(this.lblAlneLorAt);
             this.panel_topleft.Controls.Add(this.lblIOUser);
             this.panel_topleft.Location = new System.Drawing.Point(179, 0);
             this.panel_topleft.Name = "panel_topleft";
@@ -572,7 +572,7 @@ namespace AlneLor
 
         #endregion
 
-        private System.Windows.Forms.Label lCalcAt;
+        private System.Windows.Forms.Label lblAlneLorAt;
         private System.Windows.Forms.Timer chatservers_timer;
         private System.Windows.Forms.Label lblIOUser;
         private System.Windows.Forms.Timer loginserver_timer;

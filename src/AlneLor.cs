@@ -214,7 +214,7 @@ namespace AlneLor
                         // Found a new url
                         //
                         // Change the onscreen prompt
-                        lCalcAt.Text = "AlneLor At: " + parsed_url;
+                        lblAlneLorAt.Text = "AlneLor At: " + parsed_url;
                         lblGroupChatTop.Text = "Group Chat: " + parsed_url;
                         lblUsers.Text = "Users at:" + parsed_url;
                         lblStatus.Text = "Status: Verifying chat server";

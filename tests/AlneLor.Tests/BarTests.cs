@@ -84,18 +84,18 @@ namespace AlneLor.Tests
                 using (Bar bar = new Bar("http://www.job4.example/a"))
                 {
                     bar.Login(name);
-                    Assert.Equal("AlneLor At: www.job4.example", bar.Find<Label>("lCalcAt").Text);
+                    Assert.Equal("AlneLor At: www.job4.example", bar.Find<Label>("lblAlneLorAt").Text);
                     Bar.Until(() => bar.Shown("listChat") != null && bar.Shown("listUsers") != null);
                     ListBox first = bar.Shown("listChat");
 
                     bar.Navigate("http://www.job4.example.org/");
-                    Assert.Equal("AlneLor At: www.job4.example.org", bar.Find<Label>("lCalcAt").Text);
+                    Assert.Equal("AlneLor At: www.job4.example.org", bar.Find<Label>("lblAlneLorAt").Text);
                     Assert.Equal("Group Chat: www.job4.example.org", bar.Find<Label>("lblGroupChatTop").Text);
                     Assert.Equal("Users at:www.job4.example.org", bar.Find<Label>("lblUsers").Text);
                     Bar.Until(() => bar.Shown("listChat") != null && bar.Shown("listChat") != first);
 
                     bar.Navigate("http://www.job4.example/b");
-                    Assert.Equal("AlneLor At: www.job4.example", bar.Find<Label>("lCalcAt").Text);
+                    Assert.Equal("AlneLor At: www.job4.example", bar.Find<Label>("lblAlneLorAt").Text);
                     Assert.Same(first, bar.Shown("listChat"));
                 }
             });
