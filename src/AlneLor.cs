@@ -48,9 +48,9 @@ namespace AlneLor
         private BackgroundWorker loginbw;
         private BackgroundWorker login_panel_bw;
         private BackgroundWorker signout_bw;
-        private BackgroundWorker ss1;
-        private BackgroundWorker ss2;
-        private BackgroundWorker ss3;
+        private BackgroundWorker getserver_bw;
+        private BackgroundWorker chatlogin_bw;
+        private BackgroundWorker notify_bw;
         private BackgroundWorker sendbw;
         private BackgroundWorker prv_loginbw;
         private BackgroundWorker prv_login2bw;
@@ -159,8 +159,8 @@ namespace AlneLor
         }
         private void initbw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            bool b_time = (bool)e.Result;
-            if (b_time)
+            bool initialized = (bool)e.Result;
+            if (initialized)
             {
                 user.logged_in = true;
             }
@@ -182,12 +182,11 @@ namespace AlneLor
         private string ParseUrl(string incoming_url)
         {
             //Get the site
-            string p2 = incoming_url;
-            string[] p1 = p2.Split('/');
+            string[] url_parts = incoming_url.Split('/');
             //look for failed parsings or blanks
-            if (p1.Length >= 3)
+            if (url_parts.Length >= 3)
             {
-                return p1[2];
+                return url_parts[2];
             }
             else
             {
@@ -226,17 +225,17 @@ namespace AlneLor
                         // Do we need to get a new chat server
                         if (!urls.ContainsKey(parsed_url) && user.logged_in)
                         {
-                            ss1 = new BackgroundWorker();
-                            ss1.DoWork += new DoWorkEventHandler(this.ss1bw_DoWork);
-                            ss1.RunWorkerAsync(parsed_url);
-                            ss1.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.ss1bw_RunWorkerCompleted);
+                            getserver_bw = new BackgroundWorker();
+                            getserver_bw.DoWork += new DoWorkEventHandler(this.getserver_bw_DoWork);
+                            getserver_bw.RunWorkerAsync(parsed_url);
+                            getserver_bw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.getserver_bw_RunWorkerCompleted);
                         }
                         lblStatus.Text = "Status: Notifying Login Server of change";
 
-                        ss3 = new BackgroundWorker();
-                        ss3.DoWork += new DoWorkEventHandler(this.ss3bw_DoWork);
-                        ss3.RunWorkerAsync(parsed_url);
-                        ss3.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.ss3bw_RunWorkerCompleted);
+                        notify_bw = new BackgroundWorker();
+                        notify_bw.DoWork += new DoWorkEventHandler(this.notify_bw_DoWork);
+                        notify_bw.RunWorkerAsync(parsed_url);
+                        notify_bw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.notify_bw_RunWorkerCompleted);
 
 
                     }
@@ -245,16 +244,16 @@ namespace AlneLor
         }
 
         // getting chat server
-        private void ss1bw_DoWork(object sender, DoWorkEventArgs e)
+        private void getserver_bw_DoWork(object sender, DoWorkEventArgs e)
         {
-            string temp = (string)e.Argument;
+            string parsed_url = (string)e.Argument;
             string[] return_string = new string[2];
-            return_string[0] = temp;
-            return_string[1] = user.get_chat_server(active_url, temp);
+            return_string[0] = parsed_url;
+            return_string[1] = user.get_chat_server(active_url, parsed_url);
             e.Result = return_string;
         }
         
-        private void ss1bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void getserver_bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             string[] results = (string[])e.Result;
             string parsed_url = results[0];
@@ -284,14 +283,14 @@ namespace AlneLor
                     }
                     lblStatus.Text = "Status: Logging into Chat Server";
 
-                    ss2 = new BackgroundWorker();
-                    ss2.DoWork += new DoWorkEventHandler(this.ss2bw_DoWork);
-                    object[] ss2_args = new object[3];
-                    ss2_args[0] = parsed_url;
-                    ss2_args[1] = temp_chatsession;
-                    ss2_args[2] = chatid;
-                    ss2.RunWorkerAsync(ss2_args);
-                    ss2.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.ss2bw_RunWorkerCompleted);
+                    chatlogin_bw = new BackgroundWorker();
+                    chatlogin_bw.DoWork += new DoWorkEventHandler(this.chatlogin_bw_DoWork);
+                    object[] chatlogin_args = new object[3];
+                    chatlogin_args[0] = parsed_url;
+                    chatlogin_args[1] = temp_chatsession;
+                    chatlogin_args[2] = chatid;
+                    chatlogin_bw.RunWorkerAsync(chatlogin_args);
+                    chatlogin_bw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.chatlogin_bw_RunWorkerCompleted);
                 }
                 else
                 {
@@ -307,12 +306,12 @@ namespace AlneLor
             }
             lblStatus.Text = "Status: Logged In to Chat Server";
         }
-        private void ss2bw_DoWork(object sender, DoWorkEventArgs e)
+        private void chatlogin_bw_DoWork(object sender, DoWorkEventArgs e)
         {
-            object[] ss2_args = (object[])e.Argument;
-            string parsed_url = (string)ss2_args[0];
-            clsChatSession temp_chatsession = (clsChatSession)ss2_args[1];
-            string chatid = (string)ss2_args[2];
+            object[] chatlogin_args = (object[])e.Argument;
+            string parsed_url = (string)chatlogin_args[0];
+            clsChatSession temp_chatsession = (clsChatSession)chatlogin_args[1];
+            string chatid = (string)chatlogin_args[2];
             bool login_results = temp_chatsession.login(user.userid, user.sessionid);
             object[] return_results = new object[4];
             return_results[0] = login_results;
@@ -321,13 +320,13 @@ namespace AlneLor
             return_results[3] = temp_chatsession;
             e.Result = return_results;
         }
-        private void ss2bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void chatlogin_bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            object[] ss2_results = (object[])e.Result;
-            bool login_results = (bool)ss2_results[0];
-            string parsed_url = (string)ss2_results[1];
-            string chatid = (string)ss2_results[2];
-            clsChatSession temp_chatsession = (clsChatSession)ss2_results[3];
+            object[] chatlogin_results = (object[])e.Result;
+            bool login_results = (bool)chatlogin_results[0];
+            string parsed_url = (string)chatlogin_results[1];
+            string chatid = (string)chatlogin_results[2];
+            clsChatSession temp_chatsession = (clsChatSession)chatlogin_results[3];
 
             //a failure here is a chat failure, not a login failure
             if (login_results == true)
@@ -342,7 +341,7 @@ namespace AlneLor
         }
 
         // notifying  login
-        private void ss3bw_DoWork(object sender, DoWorkEventArgs e)
+        private void notify_bw_DoWork(object sender, DoWorkEventArgs e)
         {
             string parsed_url = (string)e.Argument;
             if (active_url != parsed_url)
@@ -356,7 +355,7 @@ namespace AlneLor
             }
             e.Result = parsed_url;
         }
-        private void ss3bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void notify_bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             lblStatus.Text = "Status: Notifying Login Server of change";
         }
@@ -402,28 +401,28 @@ namespace AlneLor
         }
         private void showcurrentlist(string sitecode)
         {
-            foreach (KeyValuePair<string, ListBox> dup in msg_arrays)
+            foreach (KeyValuePair<string, ListBox> kvp in msg_arrays)
             {
-                dup.Value.Visible = false;
-                if (dup.Key == sitecode)
+                kvp.Value.Visible = false;
+                if (kvp.Key == sitecode)
                 {
-                    if (!dup.Value.Visible)
+                    if (!kvp.Value.Visible)
                     {
-                        dup.Value.Visible = true;
+                        kvp.Value.Visible = true;
                     }
                 }
             }
         }
         private void showcurrentuserlist(string sitecode)
         {
-            foreach (KeyValuePair<string, ListBox> dup in user_arrays)
+            foreach (KeyValuePair<string, ListBox> kvp in user_arrays)
             {
-                dup.Value.Visible = false;
-                if (dup.Key == sitecode)
+                kvp.Value.Visible = false;
+                if (kvp.Key == sitecode)
                 {
-                    if (!dup.Value.Visible)
+                    if (!kvp.Value.Visible)
                     {
-                        dup.Value.Visible = true;
+                        kvp.Value.Visible = true;
                     }
                 }
             }
@@ -450,9 +449,9 @@ namespace AlneLor
         {
             //Get the messages for the chatsession object
             Dictionary<string, XmlNodeList> chatmessages_list = new Dictionary<string, XmlNodeList>();
-            foreach (KeyValuePair<string, clsChatSession> dup in chatsessions)
+            foreach (KeyValuePair<string, clsChatSession> kvp in chatsessions)
             {
-                chatmessages_list[dup.Key] = GetChatMessages(dup.Key);
+                chatmessages_list[kvp.Key] = GetChatMessages(kvp.Key);
             }
 
             e.Result = chatmessages_list;
@@ -461,9 +460,9 @@ namespace AlneLor
         {
             // Parse and save any new messages in the chatsession object.
             Dictionary<string, XmlNodeList> chatmessages_list = (Dictionary<string, XmlNodeList>)e.Result;
-            foreach (KeyValuePair<string, XmlNodeList> dup in chatmessages_list)
+            foreach (KeyValuePair<string, XmlNodeList> kvp in chatmessages_list)
             {
-                ParseChatMessages(dup.Key, dup.Value);
+                ParseChatMessages(kvp.Key, kvp.Value);
             }
             lblStatus.Text = "Status: Chat Server Connected";
         }
@@ -501,17 +500,17 @@ namespace AlneLor
         }
 
         // Retrieve messages
-        private XmlNodeList GetChatMessages(string chatserver_code)
+        private XmlNodeList GetChatMessages(string chatid)
         {
             //XMLDocument object
             XmlDocument x = new XmlDocument();
             XmlNodeList xnl = null;
             //Get Chatsession from Dict really needed for SendMessage
-            clsChatSession c = chatsessions[chatserver_code];
-            if (user.logged_in && c.logged_in)
+            clsChatSession chatsession = chatsessions[chatid];
+            if (user.logged_in && chatsession.logged_in)
             {
                 //Get Messages chat_num_messages by default set to 20
-                string str = c.getMessages(user.userid, user.sessionid, user.lang, user.num_previous);
+                string str = chatsession.getMessages(user.userid, user.sessionid, user.lang, user.num_previous);
                 if (str.Trim() != "")
                 {
                     if (str.Substring(0, 1) == "1")
@@ -525,7 +524,7 @@ namespace AlneLor
             return xnl;
         }
         // Parse messages and insert into the listboxes.
-        private void ParseChatMessages(string lc_chatcode, XmlNodeList xnl)
+        private void ParseChatMessages(string chatid, XmlNodeList xnl)
         {
             if (xnl != null)
             {
@@ -553,7 +552,7 @@ namespace AlneLor
                         }
                         // Now we need to add updateid to the chats_list so this way we are saving
                         // the last message that was checked.
-                        chatsessions[lc_chatcode].url_list[sitecode] = msgid;
+                        chatsessions[chatid].url_list[sitecode] = msgid;
 
                         messages.Add(msg_key, true);
                     }
@@ -568,9 +567,9 @@ namespace AlneLor
             {
                 //Get keys for all pages getting messages
                 string tokens = "";
-                foreach (KeyValuePair<string, ListBox> dup in user_arrays)
+                foreach (KeyValuePair<string, ListBox> kvp in user_arrays)
                 {
-                    tokens = tokens + dup.Key + ":";
+                    tokens = tokens + kvp.Key + ":";
                 }
                 //Get Users
                 string users_results = user.getUsers(tokens);
@@ -585,9 +584,9 @@ namespace AlneLor
                     this.Invoke((MethodInvoker)delegate
                     {
                         //Clearing lists
-                        foreach (KeyValuePair<string, ListBox> dup in user_arrays)
+                        foreach (KeyValuePair<string, ListBox> kvp in user_arrays)
                         {
-                            user_arrays[dup.Key].Items.Clear();
+                            user_arrays[kvp.Key].Items.Clear();
                         }
                         //Adding users
                         for (int i = 0; i < xnl.Count; i++)
@@ -681,31 +680,31 @@ namespace AlneLor
             if (user.logged_in)
             {
                 string active_site = ParseUrl(Explorer.LocationURL);
-                string[] p1 = new string[2];
-                p1[0] = active_site;
-                p1[1] = textSend.Text;
+                string[] send_args = new string[2];
+                send_args[0] = active_site;
+                send_args[1] = textSend.Text;
                 textSend.Text = "";
 
                 // Wrapped this call in a Thread
                 sendbw = new BackgroundWorker();
                 sendbw.DoWork += new DoWorkEventHandler(this.sendbw_DoWork);
-                sendbw.RunWorkerAsync(p1);
+                sendbw.RunWorkerAsync(send_args);
                 sendbw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.sendbw_RunWorkerCompleted);
             }
         }
         // Send message - Wrapped this call in a Thread
         private void sendbw_DoWork(object sender, DoWorkEventArgs e)
         {
-            string[] p1 = (string[])e.Argument;
-            string active_site = p1[0];
-            string msg = p1[1];
+            string[] send_args = (string[])e.Argument;
+            string active_site = send_args[0];
+            string msg = send_args[1];
 
             bool msg_sent = false;
-            foreach (KeyValuePair<string, clsChatSession> dup in chatsessions)
+            foreach (KeyValuePair<string, clsChatSession> kvp in chatsessions)
             {
-                if (dup.Value.url_list.ContainsKey(active_site))
+                if (kvp.Value.url_list.ContainsKey(active_site))
                 {
-                    dup.Value.sendMessage(user.userid, user.username, user.sessionid, active_site, user.lang, msg);
+                    kvp.Value.sendMessage(user.userid, user.username, user.sessionid, active_site, user.lang, msg);
                     msg_sent = true;
                 }
             }
@@ -768,17 +767,17 @@ namespace AlneLor
         {
             if (user.logged_in)
             {
-                string msg_array = "";
+                string selected_user = "";
                 if (tabLeftPanel.SelectedTab.Text == "GroupChat")
                 {
                     //name is first part of string
                     if (msg_arrays[active_url].SelectedIndex >= 0)
                     {
-                        msg_array = (string)msg_arrays[active_url].SelectedItem;
-                        int name_end = msg_array.IndexOf(" said: ");
+                        selected_user = (string)msg_arrays[active_url].SelectedItem;
+                        int name_end = selected_user.IndexOf(" said: ");
                         if (name_end >= 0)
                         {
-                            msg_array = msg_array.Remove(name_end);
+                            selected_user = selected_user.Remove(name_end);
                         }
                     }
                 }
@@ -786,17 +785,17 @@ namespace AlneLor
                 {
                     if (user_arrays[active_url].SelectedIndex >= 0)
                     {
-                        msg_array = (string)user_arrays[active_url].SelectedItem;
+                        selected_user = (string)user_arrays[active_url].SelectedItem;
                     }
                 }
 
-                if (user.username == msg_array)
+                if (user.username == selected_user)
                 {
                     System.Windows.Forms.MessageBox.Show("You can't chat with yourself");
                 }
-                else if (msg_array != "")
+                else if (selected_user != "")
                 {
-                    SendChatRequest(msg_array);
+                    SendChatRequest(selected_user);
                 }
             }
         }
@@ -1101,9 +1100,9 @@ namespace AlneLor
             // the next login starts again at the browsed site, with new lists and chat sessions
             active_url = "";
             urls.Clear();
-            foreach (KeyValuePair<string, ListBox> dup in msg_arrays)
+            foreach (KeyValuePair<string, ListBox> kvp in msg_arrays)
             {
-                dup.Value.Dispose();
+                kvp.Value.Dispose();
             }
             msg_arrays.Clear();
             messages.Clear();
