@@ -7,13 +7,12 @@ namespace AlneLor.Tests
 {
     public class BarTests
     {
-        // Job 1
         [Fact]
         public void OpeningTheBarShowsTheLoginPanel()
         {
             Bar.OnUiThread(delegate ()
             {
-                using (Bar bar = new Bar("http://www.job1.example/"))
+                using (Bar bar = new Bar("http://www.open.example/"))
                 {
                     Assert.True(bar.Find<Panel>("panel_login").Visible);
                     Assert.False(bar.Find<Panel>("panel_mid").Visible);
@@ -27,14 +26,13 @@ namespace AlneLor.Tests
             });
         }
 
-        // Job 2
         [Fact]
         public void LoggingInShowsTheChatPanels()
         {
             Bar.OnUiThread(delegate ()
             {
                 string name = Bar.NewUser();
-                using (Bar bar = new Bar("http://www.job2.example/"))
+                using (Bar bar = new Bar("http://www.login.example/"))
                 {
                     bar.Login(name);
                     Assert.False(bar.Find<Panel>("panel_login").Visible);
@@ -43,29 +41,28 @@ namespace AlneLor.Tests
             });
         }
 
-        // Job 3
         [Fact]
         public void AutoLoginTickedLogsTheNextBarInAndUntickedWaits()
         {
             Bar.OnUiThread(delegate ()
             {
                 string name = Bar.NewUser();
-                using (Bar bar = new Bar("http://www.job3.example/"))
+                using (Bar bar = new Bar("http://www.autologin.example/"))
                 {
                     bar.Login(name, true);
                 }
-                using (Bar bar = new Bar("http://www.job3.example/", true))
+                using (Bar bar = new Bar("http://www.autologin.example/", true))
                 {
                     Bar.Until(() => bar.Find<Label>("lblIOUser").Text == "User: " + name);
                     Assert.True(bar.Find<Panel>("panel_mid").Visible);
                     Assert.True(bar.Find<CheckBox>("chkAutoLogin").Checked);
                 }
-                using (Bar bar = new Bar("http://www.job3.example/"))
+                using (Bar bar = new Bar("http://www.autologin.example/"))
                 {
                     bar.Login(name, false);
                     Assert.True(System.IO.File.Exists(System.Environment.SystemDirectory + "\\alnelor_info.res"));
                 }
-                using (Bar bar = new Bar("http://www.job3.example/", true))
+                using (Bar bar = new Bar("http://www.autologin.example/", true))
                 {
                     Bar.Pump(3);
                     Assert.True(bar.Find<Panel>("panel_login").Visible);
@@ -74,34 +71,32 @@ namespace AlneLor.Tests
             });
         }
 
-        // Job 4
         [Fact]
         public void TheBarFollowsTheBrowsedSite()
         {
             Bar.OnUiThread(delegate ()
             {
                 string name = Bar.NewUser();
-                using (Bar bar = new Bar("http://www.job4.example/a"))
+                using (Bar bar = new Bar("http://www.follow.example/a"))
                 {
                     bar.Login(name);
-                    Assert.Equal("AlneLor At: www.job4.example", bar.Find<Label>("lblAlneLorAt").Text);
+                    Assert.Equal("AlneLor At: www.follow.example", bar.Find<Label>("lblAlneLorAt").Text);
                     Bar.Until(() => bar.Shown("listChat") != null && bar.Shown("listUsers") != null);
                     ListBox first = bar.Shown("listChat");
 
-                    bar.Navigate("http://www.job4.example.org/");
-                    Assert.Equal("AlneLor At: www.job4.example.org", bar.Find<Label>("lblAlneLorAt").Text);
-                    Assert.Equal("Group Chat: www.job4.example.org", bar.Find<Label>("lblGroupChatTop").Text);
-                    Assert.Equal("Users at:www.job4.example.org", bar.Find<Label>("lblUsers").Text);
+                    bar.Navigate("http://www.follow.example.org/");
+                    Assert.Equal("AlneLor At: www.follow.example.org", bar.Find<Label>("lblAlneLorAt").Text);
+                    Assert.Equal("Group Chat: www.follow.example.org", bar.Find<Label>("lblGroupChatTop").Text);
+                    Assert.Equal("Users at:www.follow.example.org", bar.Find<Label>("lblUsers").Text);
                     Bar.Until(() => bar.Shown("listChat") != null && bar.Shown("listChat") != first);
 
-                    bar.Navigate("http://www.job4.example/b");
-                    Assert.Equal("AlneLor At: www.job4.example", bar.Find<Label>("lblAlneLorAt").Text);
+                    bar.Navigate("http://www.follow.example/b");
+                    Assert.Equal("AlneLor At: www.follow.example", bar.Find<Label>("lblAlneLorAt").Text);
                     Assert.Same(first, bar.Shown("listChat"));
                 }
             });
         }
 
-        // Job 5
         [Fact]
         public void AGroupMessageShowsOnceInEveryBarOnTheSite()
         {
@@ -109,8 +104,8 @@ namespace AlneLor.Tests
             {
                 string sender = Bar.NewUser();
                 string other = Bar.NewUser();
-                using (Bar a = new Bar("http://www.job5.example/"))
-                using (Bar b = new Bar("http://www.job5.example/page"))
+                using (Bar a = new Bar("http://www.group.example/"))
+                using (Bar b = new Bar("http://www.group.example/page"))
                 {
                     a.Login(sender);
                     b.Login(other);
@@ -128,7 +123,7 @@ namespace AlneLor.Tests
             });
         }
 
-        // Job 6, with the framework's own check of controls used off their thread on, as under a debugger
+        // Runs with the framework's own check of controls used off their thread on, as under a debugger
         [Fact]
         public void TheUsersTabListsTheUsersOnTheSite()
         {
@@ -136,12 +131,12 @@ namespace AlneLor.Tests
             {
                 string name = Bar.NewUser();
                 string other = Bar.NewUser();
-                Bar.LoggedIn(other, "www.job6.example");
+                Bar.LoggedIn(other, "www.users.example");
                 Bar.LoggedIn(Bar.NewUser(), "www.elsewhere.example");
                 Control.CheckForIllegalCrossThreadCalls = true;
                 try
                 {
-                    using (Bar bar = new Bar("http://www.job6.example/"))
+                    using (Bar bar = new Bar("http://www.users.example/"))
                     {
                         bar.Login(name);
                         Bar.Until(() => bar.Shown("listUsers") != null && bar.Shown("listUsers").Items.Count == 2);
@@ -156,15 +151,15 @@ namespace AlneLor.Tests
             });
         }
 
-        // Job 7: the context menu of the users list asks the other user for a private chat
+        // The context menu of the users list asks the other user for a private chat
         [Fact]
         public void AskingAUserForAPrivateChatOpensThePrivateWindow()
         {
             Bar.OnUiThread(delegate ()
             {
                 string name = Bar.NewUser();
-                clsUser other = Bar.LoggedIn(Bar.NewUser(), "www.job7.example");
-                using (Bar bar = new Bar("http://www.job7.example/"))
+                clsUser other = Bar.LoggedIn(Bar.NewUser(), "www.request.example");
+                using (Bar bar = new Bar("http://www.request.example/"))
                 {
                     bar.Login(name);
                     Bar.Until(() => bar.Shown("listUsers") != null && bar.Shown("listUsers").Items.Contains(other.username));
@@ -181,16 +176,16 @@ namespace AlneLor.Tests
             });
         }
 
-        // Job 8: No sends the denial; Yes sends the acceptance and opens the private window
+        // No sends the denial; Yes sends the acceptance and opens the private window
         [Fact]
         public void AnsweringChatRequestsSendsTheAnswersAndYesOpensThePrivateWindow()
         {
             Bar.OnUiThread(delegate ()
             {
                 string name = Bar.NewUser();
-                clsUser other = Bar.LoggedIn(Bar.NewUser(), "www.job8.example");
+                clsUser other = Bar.LoggedIn(Bar.NewUser(), "www.answer.example");
                 clsChatSession chat = Bar.Chat(other);
-                using (Bar bar = new Bar("http://www.job8.example/"))
+                using (Bar bar = new Bar("http://www.answer.example/"))
                 {
                     bar.Login(name);
                     string denied = other.send_chat_request(name).Substring(2);
@@ -208,19 +203,19 @@ namespace AlneLor.Tests
             });
         }
 
-        // Job 9, from a double-click on the other user's group message
+        // The private chat is asked for by a double-click on the other user's group message
         [Fact]
         public void PrivateMessagesGoToThePrivateWindowAndNotTheGroupList()
         {
             Bar.OnUiThread(delegate ()
             {
                 string name = Bar.NewUser();
-                clsUser other = Bar.LoggedIn(Bar.NewUser(), "www.job9.example");
+                clsUser other = Bar.LoggedIn(Bar.NewUser(), "www.private.example");
                 clsChatSession chat = Bar.Chat(other);
-                using (Bar bar = new Bar("http://www.job9.example/"))
+                using (Bar bar = new Bar("http://www.private.example/"))
                 {
                     bar.Login(name);
-                    chat.sendMessage(other.userid, other.username, other.sessionid, "www.job9.example", "EN", "hello all");
+                    chat.sendMessage(other.userid, other.username, other.sessionid, "www.private.example", "EN", "hello all");
                     string line = other.username + " said: \"hello all\"";
                     Bar.Until(() => bar.Shown("listChat") != null && bar.Shown("listChat").Items.Contains(line));
                     ListBox group = bar.Shown("listChat");
@@ -242,14 +237,13 @@ namespace AlneLor.Tests
             });
         }
 
-        // Job 10
         [Fact]
         public void SigningOutShowsTheLoginPanelAndTheKnownIssueOnTheNextLogin()
         {
             Bar.OnUiThread(delegate ()
             {
                 string name = Bar.NewUser();
-                using (Bar bar = new Bar("http://www.job10.example/"))
+                using (Bar bar = new Bar("http://www.signout.example/"))
                 {
                     bar.Login(name);
                     Bar.Click(bar.Find<LinkLabel>("linkLabel_options_signout"));
@@ -261,16 +255,16 @@ namespace AlneLor.Tests
             });
         }
 
-        // Job 12: once the session is gone, the failing polls clear the user; logging in again chats again
+        // Once the session is gone, the failing polls clear the user; logging in again chats again
         [Fact]
         public void ServerFailuresClearTheUserAndTheNextLoginChatsAgain()
         {
             Bar.OnUiThread(delegate ()
             {
                 string name = Bar.NewUser();
-                clsUser other = Bar.LoggedIn(Bar.NewUser(), "www.job12.example");
+                clsUser other = Bar.LoggedIn(Bar.NewUser(), "www.cleared.example");
                 clsChatSession chat = Bar.Chat(other);
-                using (Bar bar = new Bar("http://www.job12.example/"))
+                using (Bar bar = new Bar("http://www.cleared.example/"))
                 {
                     bar.Login(name);
                     Bar.Until(() => bar.Shown("listChat") != null);
@@ -280,7 +274,7 @@ namespace AlneLor.Tests
                     session.loginserver = Bar.LoginServer;
                     session.userid = query[2];
                     session.sessionid = query[4];
-                    bar.Navigate("http://www.job12.example/");
+                    bar.Navigate("http://www.cleared.example/");
                     Assert.StartsWith("T~", session.Logout());
 
                     Assert.StartsWith("Clearing User from ", Bar.Answer("OK"));
@@ -288,21 +282,20 @@ namespace AlneLor.Tests
 
                     bar.Find<Button>("btnLogin").PerformClick();
                     Bar.Until(() => bar.Find<Panel>("panel_mid").Visible);
-                    chat.sendMessage(other.userid, other.username, other.sessionid, "www.job12.example", "EN", "welcome back");
+                    chat.sendMessage(other.userid, other.username, other.sessionid, "www.cleared.example", "EN", "welcome back");
                     Bar.Until(() => bar.Shown("listChat") != null && bar.Shown("listChat").Items.Contains(other.username + " said: \"welcome back\""));
                 }
             });
         }
 
-        // Job 11
         [Fact]
         public void TheProfileLinksTakeTheBrowserToTheProfilePages()
         {
             Bar.OnUiThread(delegate ()
             {
                 string name = Bar.NewUser();
-                clsUser same = Bar.LoggedIn(name, "www.job11.example");
-                using (Bar bar = new Bar("http://www.job11.example/"))
+                clsUser same = Bar.LoggedIn(name, "www.profile.example");
+                using (Bar bar = new Bar("http://www.profile.example/"))
                 {
                     Bar.Click(bar.Find<LinkLabel>("linkLabel_createid"));
                     Assert.EndsWith("/profile/pr_create.php", bar.Browser.LocationURL);

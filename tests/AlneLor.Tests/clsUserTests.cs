@@ -2,7 +2,7 @@ using Xunit;
 
 namespace AlneLor.Tests
 {
-    // Job 13: clsUser called as a library, against the stand-in server
+    // clsUser called as a library, against the stand-in server
     public class clsUserTests
     {
         static clsUser NewClsUser(string username)
@@ -50,15 +50,15 @@ namespace AlneLor.Tests
             Assert.StartsWith("F~", wrong.Login());
         }
 
-        // Job 12 rests on this: once the session is gone the login server's calls fail, and the bar counts them
+        // The bar clears its user on this: once the session is gone the login server's calls fail, and the bar counts them
         [Fact]
         public void CallsAfterLogoutAreRefused()
         {
-            clsUser user = Bar.LoggedIn(Bar.NewUser(), "www.job12.example");
+            clsUser user = Bar.LoggedIn(Bar.NewUser(), "www.loggedout.example");
             Assert.StartsWith("T~", user.Logout());
-            Assert.StartsWith("F~", user.getUsers("www.job12.example:"));
+            Assert.StartsWith("F~", user.getUsers("www.loggedout.example:"));
             Assert.StartsWith("0", user.get_chat_request());
-            Assert.StartsWith("F~", user.get_chat_server("", "www.job12.example"));
+            Assert.StartsWith("F~", user.get_chat_server("", "www.loggedout.example"));
         }
     }
 }
